@@ -8,9 +8,10 @@ class Example
         var crc = new CRC();
         byte[] command = { 0xA5, 0x01, 0x00, 0x12 };
         ushort sum = crc.calc_crc16(command, 0, command.Length);
-        Console.WriteLine("Command " + crc.ByteToString(command[0]) + crc.ByteToString(command[1])
-            + crc.ByteToString(command[2]) + crc.ByteToString(command[3]) + " CRC " + crc.ushortToString(sum)
-            + " (" + crc.Uint32ToString(sum) + ")");
+        string text = "";
+        foreach (byte b in command)
+            text += crc.ByteToString(b);
+        Console.WriteLine("Command " + text + " CRC " + crc.ushortToString(sum) + " (" + crc.Uint32ToString(sum) + ")");
 
         var history = new HistoryRecord();
         history.Init();
