@@ -67,10 +67,11 @@ public class BluetoothCommandTests
     {
         var labels = new StringDis();
         var fields = typeof(StringDis).GetFields();
+        string[] Read() => fields.Select(f => (string)f.GetValue(labels)).ToArray();
         labels.SetEnglish();
-        var english = fields.Select(f => (string)f.GetValue(labels)).ToArray();
+        var english = Read();
         labels.SetChinese();
-        var chinese = fields.Select(f => (string)f.GetValue(labels)).ToArray();
+        var chinese = Read();
         Assert.Equal(18, fields.Length);
         Assert.All(english.Zip(chinese, (e, c) => (e, c)), pair =>
         {
@@ -79,6 +80,6 @@ public class BluetoothCommandTests
             Assert.NotEqual(pair.e, pair.c);
         });
         labels.SetEnglish();
-        Assert.Equal(english, fields.Select(f => (string)f.GetValue(labels)));
+        Assert.Equal(english, Read());
     }
 }
